@@ -1,6 +1,7 @@
 namespace CR13;
 
 using global::System;
+using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
@@ -89,9 +90,14 @@ public partial class Form1 : Form
         try
         {
             My.MyProject.Computer.FileSystem.WriteAllText(".\\CR13.txt", Conversions.ToString(DateAndTime.Now) + ": inizio installazione " + fileName + "\r\n", true, Encoding.Default);
-            Interaction.Shell("msiexec.exe /i c:\\" + fileName + " /qn", AppWinStyle.MinimizedFocus, true, -1);
+            Process process = Process.Start("msiexec.exe", "/i \"c:\\" + fileName + "\" /qn");
+            process.WaitForExit();
             My.MyProject.Computer.FileSystem.WriteAllText(".\\CR13.txt", Conversions.ToString(DateAndTime.Now) + ": fine installazione " + fileName + "\r\n", true, Encoding.Default);
-            result = true;
+            result = process.ExitCode == 0 || process.ExitCode == 3010;
+            if (!result)
+            {
+                My.MyProject.Computer.FileSystem.DeleteFile("C:\\" + fileName);
+            }
         }
         catch (Exception ex)
         {
@@ -120,7 +126,7 @@ public partial class Form1 : Form
             My.MyProject.Computer.FileSystem.WriteAllText(".\\CR13.txt", Conversions.ToString(DateAndTime.Now) + ": sistema " + (sys64 ? "x64" : "x86") + "\r\n", false, Encoding.Default);
             if (!getInstalled(sys64))
             {
-                Interaction.MsgBox("Avvio installazione CR13: restate collegati ad Internet fino al termine dell'installazione.", MsgBoxStyle.Critical | MsgBoxStyle.Question | MsgBoxStyle.SystemModal, "Installazione di CrystalReport13 per NegoziCS");
+                Interaction.MsgBox("Avvio installazione CR13: restate collegati ad Internet fino al termine dell'installazione.", MsgBoxStyle.Exclamation | MsgBoxStyle.SystemModal, "Installazione di CrystalReport13 per NegoziCS");
                 string fileName;
                 if (sys64)
                 {

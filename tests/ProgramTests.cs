@@ -85,7 +85,7 @@ public sealed class ProgramTests : IDisposable
     [Fact]
     public void PackageAlreadyDownloadedIsNotAskedFor()
     {
-        File.WriteAllText(Run("C:\\" + Package64), "downloaded before");
+        File.Copy(Path.Combine(Packages, Package64), Run("C:\\" + Package64));
         StartServer(Packages);
         StartProgram();
         Answer("OK");
@@ -101,6 +101,17 @@ public sealed class ProgramTests : IDisposable
     {
         FailInstall();
         Assert.False(program!.HasExited);
+    }
+
+    [Fact]
+    public void FailedSilentInstallShowsTheRetryWindow()
+    {
+        File.WriteAllText(Run("C:\\" + Package64), "cut short");
+        StartProgram();
+        Answer("OK"); // the warning before the install
+        Answer("OK"); // "Installazione NON RIUSCITA !"
+        AwaitRetryWindow();
+        AssertLogged("file già presente " + Package64, "inizio installazione " + Package64);
     }
 
     [Fact]
@@ -134,9 +145,11 @@ public sealed class ProgramTests : IDisposable
         StartProgram();
         Answer("OK"); // the warning before the download
         Answer("OK"); // "Installazione NON RIUSCITA !"
-        Until(() => new[] { "Installazione CR13 non riuscita.", "Avvia Installazione", "Esci" }.All(name => Windows(name).Any()), "the window that offers a retry");
+        AwaitRetryWindow();
         AssertLogged("inizio download " + Package64, "err. downl.");
     }
+
+    void AwaitRetryWindow() => Until(() => new[] { "Installazione CR13 non riuscita.", "Avvia Installazione", "Esci" }.All(name => Windows(name).Any()), "the window that offers a retry");
 
     static string FindStubs()
     {
