@@ -2,7 +2,6 @@ namespace CR13;
 
 using global::System;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using global::System.Windows.Forms;
@@ -112,7 +111,6 @@ public partial class Form1 : Form
         Main();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
     private void Main()
     {
         bool success = false;
@@ -177,7 +175,6 @@ public partial class Form1 : Form
         Main();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
     private void Button2_Click(object? sender, EventArgs e)
     {
         if (Interaction.MsgBox("Sei sicura di voler uscire?", MsgBoxStyle.YesNo | MsgBoxStyle.SystemModal, "Installazione di CrystalReport13 per NegoziCS") == MsgBoxResult.Yes)
