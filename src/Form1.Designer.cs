@@ -12,9 +12,7 @@ using global::System.Windows.Forms;
 [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
 public partial class Form1 : global::System.Windows.Forms.Form
 {
-    // NOTA: la procedura che segue è richiesta da Progettazione Windows Form
-    // Può essere modificata in Progettazione Windows Form.  
-    // Non modificarla nell'editor del codice.
+    // Form esegue l'override del metodo Dispose per pulire l'elenco dei componenti.
     [global::System.Diagnostics.DebuggerNonUserCode()]
     protected override void Dispose(bool disposing)
     {
@@ -31,9 +29,7 @@ public partial class Form1 : global::System.Windows.Forms.Form
         }
     }
 
-    // Manda con sé il campo pannello controllo per cui richiesto da Progettazione Windows Form
-    // Può essere modificato in Progettazione Windows Form.  
-    // Non modificarlo nell'editor del codice.
+    // Richiesto da Progettazione Windows Form
     private global::System.ComponentModel.IContainer components = default!;
 
     [AccessedThroughProperty("Button1")]
